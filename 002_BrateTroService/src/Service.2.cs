@@ -95,6 +95,7 @@ namespace BrateTro.Service
                 }
                 StreamReader streamReader = new StreamReader(httpResponse.GetResponseStream(), Encoding.GetEncoding(encoding));
                 result = streamReader.ReadToEnd();
+                httpResponse.Close();
             }
             catch (Exception)
             {

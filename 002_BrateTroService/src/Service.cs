@@ -1510,6 +1510,62 @@ namespace BrateTro.Service
         }
     }
     /// <summary>
+    /// 接口返回信息：状态（1成功，0失败）、提示信息和数据
+    /// </summary>
+    public class resultinfo<T>
+    {
+        private int status;
+        public int Status
+        {
+            get { return status; }
+            set { status = value; }
+        }
+        private string msg;
+        public string Msg
+        {
+            get { return msg; }
+            set { msg = value; }
+        }
+        private T data;
+        public T Data
+        {
+            get { return data; }
+            set { data = value; }
+        }
+    }
+    /// <summary>
+    /// 登录返回
+    /// </summary>
+    public class baseinfo : resultinfo<LogIninfo> { }
+    /// <summary>
+    /// 版本升级记录返回
+    /// </summary>
+    public class recordInfo : resultinfo<UpdateRecordArr> { }
+    /// <summary>
+    /// 轮播广告列表返回
+    /// </summary>
+    public class BannerInfo : resultinfo<BannerArr> { }
+    /// <summary>
+    /// 轮播广告详情返回
+    /// </summary>
+    public class BannerDetailInfo : resultinfo<BannerEntity> { }
+    /// <summary>
+    /// 客户端列表返回
+    /// </summary>
+    public class ClientInfo : resultinfo<ClientArr> { }
+    /// <summary>
+    /// 技术支持列表返回
+    /// </summary>
+    public class SupperInfo : resultinfo<SupportArr> { }
+    /// <summary>
+    /// 常见问题列表返回
+    /// </summary>
+    public class probleminfo : resultinfo<problemArr> { }
+    /// <summary>
+    /// 更新信息返回
+    /// </summary>
+    public class updateinfo : resultinfo<updatedata> { }
+    /// <summary>
     /// Holds user-facing message text.
     /// </summary>
     public class MessageInfo

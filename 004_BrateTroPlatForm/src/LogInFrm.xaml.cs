@@ -225,7 +225,7 @@ namespace BrateTro.PlatForm
                             for (int i = 0; i < Common.g_NameList.Count - 1; i++)
                             {
                                 Common.IniWriteValue("info", Common.g_NameList[i], Common.NameInfoList[i + 1], filePath);
-                                Common.IniWriteValue("info", Common.g_PswlList[i], Common.EncodeBase64(Common.PswInfoList[i + 1]), filePath);
+                                Common.IniWriteValue("info", Common.g_PswlList[i], Common.PswInfoList[i + 1], filePath);
                             }
 
                             Common.IniWriteValue("info", Common.g_NameList[Common.g_NameList.Count - 1], this.uCLogIn_T11.tbk_name.Text.Trim(), filePath);

@@ -11,6 +11,9 @@ using System.Windows.Media.Imaging;
 
 namespace BrateTro.PlatForm
 {
+    public delegate void UpdateStatuse(int type);
+    public delegate void UpdateStatuseProject(int type);
+
     /// <summary>
     /// UCProject.xaml 的交互逻辑
     /// </summary>

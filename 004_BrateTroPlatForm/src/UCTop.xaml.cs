@@ -5,6 +5,8 @@ using System.Windows.Input;
 
 namespace BrateTro.PlatForm
 {
+    public delegate void ClickMyLable(int type);
+
     /// <summary>
     /// UCTop.xaml 的交互逻辑
     /// </summary>
