@@ -82,11 +82,15 @@ namespace BrateTro.Tests
         }
 
         [Fact]
-        public void Banner_list_and_detail_with_its_linked_client()
+        public void Banner_list_gives_every_banner()
         {
             BannerInfo list = Read<BannerInfo>(Service.Service.GetBannerList());
             Assert.Equal(new[] { "美术新课上线", "记忆训练营" }, list.Data.Data.Select(b => b.Title));
+        }
 
+        [Fact]
+        public void Banner_detail_with_its_linked_client_and_none_for_an_unknown_id()
+        {
             BannerDetail detail = Read<BannerDetailInfo>(Service.Service.GetBannerDetail(2)).Data.Data;
             Assert.Equal("记忆训练营", detail.Title);
             Assert.Equal("记忆训练", detail.Client_Name);
@@ -99,9 +103,14 @@ namespace BrateTro.Tests
         }
 
         [Fact]
-        public void Support_list_and_problem_list()
+        public void Support_list_gives_every_support()
         {
             Assert.Equal(new[] { "安装说明", "使用手册" }, Read<SupperInfo>(Service.Service.GetSupperList()).Data.Data.Select(s => s.Name));
+        }
+
+        [Fact]
+        public void Problem_list_gives_every_problem()
+        {
             Assert.Equal(2, Read<probleminfo>(Service.Service.GetProblemList()).Data.Data.Last().ID);
         }
 
