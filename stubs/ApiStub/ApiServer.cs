@@ -75,20 +75,20 @@ namespace ApiStub
                 case "/api/front/platform/login":
                     return Login(request);
                 case "/api/front/platform/record_list":
-                    return Ok(new Dictionary<string, object> { { "data", Table("records").Where(r => Int(r, "client_id") == Int(request, "id")).ToList() } });
+                    return OkData(Table("records").Where(r => Int(r, "client_id") == Int(request, "id")).ToList());
                 case "/api/front/platform/get_client_tel":
                     Dictionary<string, object> client = Find("clients", Int(request, "client_id"));
                     return client == null ? Fail("客户端不存在") : Ok(new Dictionary<string, object> { { "tel", client["tel"] } });
                 case "/api/front/platform/client_list":
-                    return Ok(new Dictionary<string, object> { { "data", Table("clients").Where(c => Int(c, "id") == Int(request, "client_id")).ToList() } });
+                    return OkData(Table("clients").Where(c => Int(c, "id") == Int(request, "client_id")).ToList());
                 case "/api/front/platform/banner_list":
-                    return request.ContainsKey("id") ? BannerDetail(Int(request, "id")) : Ok(new Dictionary<string, object> { { "data", Table("banners") } });
+                    return request.ContainsKey("id") ? BannerDetail(Int(request, "id")) : OkData(Table("banners"));
                 case "/api/front/platform/support_list":
-                    return Ok(new Dictionary<string, object> { { "data", Table("supports") } });
+                    return OkData(Table("supports"));
                 case "/api/front/platform/problem_list":
-                    return Ok(new Dictionary<string, object> { { "data", Table("problems") } });
+                    return OkData(Table("problems"));
                 case "/api/front/platform/platdata":
-                    return Ok(new Dictionary<string, object> { { "data", data["platform"] } });
+                    return OkData(data["platform"]);
                 default:
                     return Fail("接口不存在: " + path);
             }
@@ -149,7 +149,7 @@ namespace ApiStub
                     detail["c_" + key] = client[key];
                 }
             }
-            return Ok(new Dictionary<string, object> { { "data", detail } });
+            return OkData(detail);
         }
 
         private List<Dictionary<string, object>> Table(string name)
@@ -176,6 +176,14 @@ namespace ApiStub
         private static Dictionary<string, object> Ok(object data)
         {
             return new Dictionary<string, object> { { "status", 1 }, { "msg", "" }, { "data", data } };
+        }
+
+        /// <summary>
+        /// An answer whose data is itself {"data": …}, as the list and detail paths give.
+        /// </summary>
+        private static Dictionary<string, object> OkData(object inner)
+        {
+            return Ok(new Dictionary<string, object> { { "data", inner } });
         }
 
         private static Dictionary<string, object> Fail(string msg)
