@@ -185,7 +185,7 @@ namespace BrateTro.Service
         public static string uncode(string str)
         {
             string outStr = "";
-            Regex reg = new Regex(@"(?i)//u([0-9a-f]{4})");//匹配Unicode编码的正则表达式
+            Regex reg = new Regex(@"(?i)\\u([0-9a-f]{4})");//匹配Unicode编码的正则表达式
             outStr = reg.Replace(str, delegate (Match m1)
             {
                 return ((char)Convert.ToInt32(m1.Groups[1].Value, 16)).ToString();//将十六进制编码转换为对应的字符串

@@ -1,7 +1,8 @@
 // ApiStub: a small working replacement for the platform's web API, for running and testing the
 // project here. It answers every POST path that 002_BrateTroService calls, computing each answer
 // from the request body and the users, organisations, clients, records, banners, supports,
-// problems and platform version held in data.json beside it.
+// problems and platform version held in data.json beside it. A GET under /oss/ stands in for the
+// platform's file store: it gives the file at that path in the oss folder beside data.json.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,10 +19,14 @@ namespace ApiStub
         private readonly HttpListener listener = new HttpListener();
         private readonly JavaScriptSerializer json = new JavaScriptSerializer();
         private readonly Dictionary<string, object> data;
+        private readonly string prefix;
+        private readonly string ossFolder;
 
         public ApiServer(string prefix, string dataFile)
         {
             data = (Dictionary<string, object>)json.DeserializeObject(File.ReadAllText(dataFile, Encoding.UTF8));
+            this.prefix = prefix;
+            ossFolder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(dataFile)), "oss");
             listener.Prefixes.Add(prefix);
         }
 
@@ -48,6 +53,12 @@ namespace ApiStub
             {
                 return; // the listener was stopped
             }
+            string path = context.Request.Url.AbsolutePath;
+            if (context.Request.HttpMethod == "GET" && path.StartsWith("/oss/"))
+            {
+                ServeFile(context.Response, Path.Combine(ossFolder, path.Substring("/oss/".Length)));
+                return;
+            }
             object answer;
             try
             {
@@ -55,17 +66,35 @@ namespace ApiStub
                 Dictionary<string, object> request = string.IsNullOrWhiteSpace(body)
                     ? new Dictionary<string, object>()
                     : (Dictionary<string, object>)json.DeserializeObject(body);
-                answer = Answer(context.Request.Url.AbsolutePath.TrimEnd('/'), request);
+                answer = Answer(path.TrimEnd('/'), request);
             }
             catch (Exception ex)
             {
                 answer = Fail(ex.Message);
             }
-            byte[] bytes = Encoding.UTF8.GetBytes(json.Serialize(answer));
-            context.Response.ContentType = "application/json; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            Send(context.Response, "application/json; charset=utf-8", Encoding.UTF8.GetBytes(json.Serialize(answer)));
+        }
+
+        /// <summary>
+        /// A file of the file store with its length, or 404 for a file that it doesn't hold.
+        /// </summary>
+        private static void ServeFile(HttpListenerResponse response, string file)
+        {
+            if (!File.Exists(file))
+            {
+                response.StatusCode = 404;
+                response.Close();
+                return;
+            }
+            Send(response, "application/octet-stream", File.ReadAllBytes(file));
+        }
+
+        private static void Send(HttpListenerResponse response, string contentType, byte[] bytes)
+        {
+            response.ContentType = contentType;
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+            response.Close();
         }
 
         private object Answer(string path, Dictionary<string, object> request)
@@ -122,7 +151,7 @@ namespace ApiStub
                 { "user_id", user["id"] },
                 { "org_id", org["id"] },
                 { "org_name", org["name"] },
-                { "oss_prefix", org["oss_prefix"] },
+                { "oss_prefix", prefix + "oss/" },
                 { "client_data", clientData },
                 { "org_client", clients }
             });

@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Net;
 using BrateTro.PlatForm;
 using BrateTro.Service;
 using Xunit;
@@ -89,6 +92,26 @@ namespace BrateTro.Tests
             updateentity update = DataTransform.loadUpdataEntity();
             Assert.Equal("platform/BrateTro.PlatForm.zip", update.Oss_Url);
             Assert.True(Common.NeedUpdate(update.Version, Common.g_version));
+        }
+
+        [Fact]
+        public void A_course_package_downloads_and_unpacks_to_the_exe_that_project_ini_names()
+        {
+            baseinfo info = DataTransform.getBaseInfoFromStr(Service.Service.LoginIn("teacher1", "123456"));
+            Org_Client client = info.Data.Org_Client[0];
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string zip = Path.Combine(folder, client.File_Name);
+            WebResponse response = WebRequest.Create(info.Data.Oss_PreFix + client.File_Url + client.File_Name).GetResponse();
+            using (Stream netStream = response.GetResponseStream())
+            using (Stream fileStream = new FileStream(zip, FileMode.Create))
+            {
+                netStream.CopyTo(fileStream);
+            }
+            Assert.Equal(response.ContentLength, new FileInfo(zip).Length);
+            Common.UnZip(zip, folder);
+            Assert.True(File.Exists(Path.Combine(folder, "main.exe")));
+            Directory.Delete(folder, true);
         }
     }
 }

@@ -136,6 +136,12 @@ namespace BrateTro.Tests
         }
 
         [Fact]
+        public void uncode_turns_each_escape_into_its_character()
+        {
+            Assert.Equal("中文abc", Service.Service.uncode(@"\u4e2d\U6587abc"));
+        }
+
+        [Fact]
         public void An_api_path_that_nothing_answers_gives_an_empty_string()
         {
             Service.Service.ApiPath = "http://127.0.0.1:1";
