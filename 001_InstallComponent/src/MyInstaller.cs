@@ -69,11 +69,18 @@ namespace InstallComponent
                     {
                         if (!string.IsNullOrEmpty(fileList[j]))
                         {
-                            // Unlike the folder deletes, File.Delete is not wrapped in a try, so a
-                            // locked file throws out of the handler and skips every remaining
-                            // item.
+                            // As in DeleteFolder, each delete is in its own try, so a locked file
+                            // does not stop the remaining items or the second pass.
                             if (System.IO.File.Exists(vbsName + @"\" + fileList[j]))
-                                System.IO.File.Delete(vbsName + @"\" + fileList[j]);
+                            {
+                                try
+                                {
+                                    System.IO.File.Delete(vbsName + @"\" + fileList[j]);
+                                }
+                                catch
+                                {
+                                }
+                            }
                         }
                     }
                     // The same folder and file names are cleaned a second time under the 学习云
@@ -93,11 +100,19 @@ namespace InstallComponent
                         if (!string.IsNullOrEmpty(fileList[j]))
                         {
                             if (System.IO.File.Exists(vbsName + @"\" + fileList[j]))
-                                System.IO.File.Delete(vbsName + @"\" + fileList[j]);
+                            {
+                                try
+                                {
+                                    System.IO.File.Delete(vbsName + @"\" + fileList[j]);
+                                }
+                                catch
+                                {
+                                }
+                            }
                         }
                     }
                 }
-
+                key.Close();
             }
         }
         protected void DeleteFolder(string dir)

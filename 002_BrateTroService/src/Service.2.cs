@@ -87,15 +87,18 @@ namespace BrateTro.Service
                     streamWriter.Close();
                 }
 
-                var httpResponse = (HttpWebResponse)request.GetResponse();
-                string encoding = httpResponse.ContentEncoding;
-                if (encoding == null || encoding.Length < 1)
+                using (var httpResponse = (HttpWebResponse)request.GetResponse())
                 {
-                    encoding = "UTF-8"; //默认编码  
+                    string encoding = httpResponse.ContentEncoding;
+                    if (encoding == null || encoding.Length < 1)
+                    {
+                        encoding = "UTF-8"; //默认编码  
+                    }
+                    using (StreamReader streamReader = new StreamReader(httpResponse.GetResponseStream(), Encoding.GetEncoding(encoding)))
+                    {
+                        result = streamReader.ReadToEnd();
+                    }
                 }
-                StreamReader streamReader = new StreamReader(httpResponse.GetResponseStream(), Encoding.GetEncoding(encoding));
-                result = streamReader.ReadToEnd();
-                httpResponse.Close();
             }
             catch (Exception)
             {

@@ -120,8 +120,8 @@ namespace BrateTro.Service
         /// </summary>
         public string Cover_Pic
         {
-            get { return cover_pic_name; }
-            set { cover_pic_name = value; }
+            get { return cover_pic; }
+            set { cover_pic = value; }
         }
         private string cover_pic_name;
         /// <summary>

@@ -127,8 +127,12 @@ namespace TorvaRa.Common.Log
                 //确定log 存储地址
                 CheckDirectoryExists(floder);
 
-                // CheckDirectoryExists never throws, so this assignment always runs and the method
-                // always returns true, even for a folder that could not be created.
+                // CheckDirectoryExists never throws, so a folder that could not be created is
+                // found here and the path is kept as it was.
+                if (!Directory.Exists(floder))
+                {
+                    return false;
+                }
                 BasePath = floder;
             }
             catch (Exception)

@@ -315,17 +315,32 @@ namespace BrateTro.PlatForm
             }
         }
 
-        //解压
+        //解压，已有的文件被覆盖
         public static void UnZip(string zipPath, string outPath)
         {
             try
             {
-
-                ZipFile.ExtractToDirectory(zipPath, outPath);
+                string root = Path.GetFullPath(outPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                using (ZipArchive zip = ZipFile.OpenRead(zipPath))
+                {
+                    foreach (ZipArchiveEntry entry in zip.Entries)
+                    {
+                        string file = Path.GetFullPath(Path.Combine(root, entry.FullName));
+                        if (!file.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                        {
+                            throw new IOException(entry.FullName);
+                        }
+                        Directory.CreateDirectory(Path.GetDirectoryName(file));
+                        if (entry.Name.Length > 0)
+                        {
+                            entry.ExtractToFile(file, true);
+                        }
+                    }
+                }
             }
-            catch
+            catch (Exception ex)
             {
-
+                showMsgInfo(ex.Message);
             }
         }
 
@@ -381,6 +396,10 @@ namespace BrateTro.PlatForm
             int an = 0;
             int ao = 0;
 
+            if (string.IsNullOrEmpty(webv) || string.IsNullOrEmpty(localv))
+            {
+                return false;
+            }
             string webv_temp = webv;
             webv_temp = webv_temp.Substring(1);
             string[] webvs = webv_temp.Split(new char[] { '.' });

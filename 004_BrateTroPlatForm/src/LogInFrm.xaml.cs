@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -237,8 +238,9 @@ namespace BrateTro.PlatForm
   
                          {
 
-                             Common.IniWriteValue("info", Common.g_NameList[Common.NameInfoList.Count], this.uCLogIn_T11.tbk_name.Text.Trim(), filePath);
-                             Common.IniWriteValue("info", Common.g_PswlList[Common.NameInfoList.Count], Common.EncodeBase64(this.uCLogIn_T11.passwordBox1.Password.Trim()), filePath);
+                             int slot = this.NameIsExits(string.Empty);//文件中第一个空位
+                             Common.IniWriteValue("info", Common.g_NameList[slot], this.uCLogIn_T11.tbk_name.Text.Trim(), filePath);
+                             Common.IniWriteValue("info", Common.g_PswlList[slot], Common.EncodeBase64(this.uCLogIn_T11.passwordBox1.Password.Trim()), filePath);
                         
                             Common.IniWriteValue("info", "namelast", this.uCLogIn_T11.tbk_name.Text.Trim(), filePath);
 
@@ -253,11 +255,12 @@ namespace BrateTro.PlatForm
             else
             {
                 int tempi = -1;
-                for (int i = 0; i < Common.NameInfoList.Count; i++)
+                for (int i = 0; i < Common.g_NameList.Count; i++)
                 {
-                    if (!string.IsNullOrEmpty(Common.NameInfoList[i]))
+                    string name = Common.IniReadValue("info", Common.g_NameList[i], filePath);
+                    if (!string.IsNullOrEmpty(name))
                     {
-                        if (this.uCLogIn_T11.tbk_name.Text == Common.NameInfoList[i])
+                        if (this.uCLogIn_T11.tbk_name.Text == name)
                         {
                             tempi = i;
 
@@ -276,7 +279,7 @@ namespace BrateTro.PlatForm
         }
 
         /// <summary>
-        /// 判断名称是否在列表中
+        /// 判断名称是否在文件中，返回其位置
         /// </summary>
         /// <param name="tempstr"></param>
         /// <returns></returns>
@@ -287,9 +290,9 @@ namespace BrateTro.PlatForm
 
             int isfag = -1;
 
-            for (int i = 0; i < Common.NameInfoList.Count; i++)
+            for (int i = 0; i < Common.g_NameList.Count; i++)
             {
-                if (tempstr == Common.NameInfoList[i])
+                if (tempstr == Common.IniReadValue("info", Common.g_NameList[i], filePath))
                 {
                     isfag = i;
                     break;
@@ -308,7 +311,7 @@ namespace BrateTro.PlatForm
                     Common.checkProjectStatus(Common.g_Org_Client);
 
                     string file = Common.basePath + Common.Project.Exe_Path + "\\" + Common.Project.Exe_Name;
-                    string args = Common.g_UserInfo.User_Name + " " + Common.g_UserInfo.User_Psw + " " + Common.Project.Project_Id;
+                    string args = QuoteArg(Common.g_UserInfo.User_Name) + " " + QuoteArg(Common.g_UserInfo.User_Psw) + " " + Common.Project.Project_Id;
                     System.Diagnostics.Process.Start(file, args);
 
                 }
@@ -317,6 +320,14 @@ namespace BrateTro.PlatForm
                     Common.showMsgInfo(ex.Message);
                 }
             }
+        }
+
+        /// <summary>
+        /// 命令行参数加引号，其中的引号和引号前、结尾的反斜杠加转义
+        /// </summary>
+        private static string QuoteArg(string arg)
+        {
+            return "\"" + Regex.Replace(Regex.Replace(arg, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\"";
         }
     }
 }

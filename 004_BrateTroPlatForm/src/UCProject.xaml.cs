@@ -233,13 +233,14 @@ namespace BrateTro.PlatForm
 
         private void Btn_start_Click(object sender, RoutedEventArgs e)
         {
-            int flag = Common.checkProjectStatus(m_client);
-            Common.g_Org_Client = m_client;
+            //下载中的课程仍用Common.g_Org_Client和Common.Project，先判断再替换
             if(Common.g_download_statuse != 0)
             {
                 Common.showMsgInfo("安装程序正在运行！");
                 return;
             }
+            int flag = Common.checkProjectStatus(m_client);
+            Common.g_Org_Client = m_client;
             if (flag == 1)
             {
                 this.pbDown.Visibility = Visibility.Visible;
@@ -482,9 +483,9 @@ namespace BrateTro.PlatForm
                         DeleteFolder(m_unzipstring);
                     }
                     string pathtemp = System.AppDomain.CurrentDomain.BaseDirectory + "\\project.ini";
-                    if(Common.g_Org_Client.Sub_Num == 12)
+                    if(Common.Project.Exe_Path != "main")//子课程的情况下
                     {
-                        Common.IniWriteValue("12", "Version", Common.g_Org_Client.Version, pathtemp);
+                        Common.IniWriteValue(Common.Project.Project_Id.ToString(), "Version", Common.g_Org_Client.Version, pathtemp);
                     }
                     else
                     {
@@ -616,15 +617,15 @@ namespace BrateTro.PlatForm
 
         private void Btn_update_Click(object sender, RoutedEventArgs e)
         {
+            if (Common.g_download_statuse != 0)
+            {
+                Common.showMsgInfo("安装程序正在运行！");
+                return;
+            }
             int flag = Common.checkProjectStatus(m_client);
             Common.g_Org_Client = m_client;
             if (flag == 3)
             {
-                if (Common.g_download_statuse != 0)
-                {
-                    Common.showMsgInfo("安装程序正在运行！");
-                    return;
-                }
                 this.pbDown.Visibility = Visibility.Visible;
                 this.lb_downcourse.Visibility = this.Visibility;
                 this.btn_start.Visibility = Visibility.Hidden;

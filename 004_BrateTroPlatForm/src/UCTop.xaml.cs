@@ -209,11 +209,11 @@ namespace BrateTro.PlatForm
             IsNormal = !IsNormal;
             if (IsNormal)
             {
-                this.img_max.Source = Common.getImageSourceByString("设计1.png");
+                this.img_max.Source = Common.getImageSourceByString("放大1.png");
             }
             else
             {
-                this.img_max.Source = Common.getImageSourceByString("放大1.png");
+                this.img_max.Source = Common.getImageSourceByString("设计1.png");
             }
         }
     }

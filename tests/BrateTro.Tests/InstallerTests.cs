@@ -10,7 +10,8 @@ namespace BrateTro.Tests
 {
     /// <summary>
     /// Runs Mono's installutil /u on InstallComponent.dll, as its host runs it, and answers the
-    /// dialog with xdotool; needs the test command's Xvfb display.
+    /// dialog with xdotool; needs the test command's Xvfb display, and root for chattr, which
+    /// makes a listed file undeletable.
     /// </summary>
     public class InstallerTests : IDisposable
     {
@@ -37,6 +38,7 @@ namespace BrateTro.Tests
 
         public void Dispose()
         {
+            Run("chattr", "-R -i \"" + root + "\"");
             Registry.ClassesRoot.DeleteSubKeyTree("BrateTro.PlatForm", false);
             Directory.Delete(root, true);
         }
@@ -80,7 +82,12 @@ namespace BrateTro.Tests
         [Fact]
         public void Yes_removes_the_listed_items_at_both_levels_and_keeps_the_rest()
         {
+            // A listed file that cannot be deleted stays, and the items after it still go.
+            string locked = Path.Combine(root, "Interop.WMPLib.dll");
+            File.WriteAllText(locked, "x");
+            Run("chattr", "+i \"" + locked + "\"");
             Uninstall(true);
+            Assert.True(File.Exists(locked));
             foreach (string dir in new[] { root, sub })
             {
                 Assert.False(Directory.Exists(Path.Combine(dir, "main")));

@@ -110,7 +110,17 @@ namespace BrateTro.Tests
             }
             Assert.Equal(response.ContentLength, new FileInfo(zip).Length);
             Common.UnZip(zip, folder);
-            Assert.True(File.Exists(Path.Combine(folder, "main.exe")));
+            string exe = Path.Combine(folder, "main.exe");
+            Assert.True(File.Exists(exe));
+
+            // The update package unpacked over the installed files replaces them.
+            byte[] installed = File.ReadAllBytes(exe);
+            string update = Path.Combine(folder, client.Upgrade_File_Name);
+            new WebClient().DownloadFile(info.Data.Oss_PreFix + client.Upgrade_File_Url + client.Upgrade_File_Name, update);
+            Common.UnZip(update, folder);
+            Common.UnZip(update, Path.Combine(folder, "fresh"));
+            Assert.NotEqual(installed, File.ReadAllBytes(exe));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "fresh", "main.exe")), File.ReadAllBytes(exe));
             Directory.Delete(folder, true);
         }
     }

@@ -36,6 +36,8 @@ namespace BrateTro.Tests
 
             baseinfo withClient = Read<baseinfo>(Service.Service.LoginIn("teacher1", "123456", "2"));
             Assert.Equal(2, withClient.Data.Client_Data.Id);
+            Assert.Equal("", withClient.Data.Client_Data.Cover_Pic);
+            Assert.Equal("memory.png", withClient.Data.Client_Data.Cover_Pic_Name);
 
             baseinfo project = Read<baseinfo>(Service.Service.LoginInProject("teacher2", "654321", 3));
             Assert.Equal(1, project.Status);
