@@ -254,19 +254,7 @@ namespace BrateTro.PlatForm
             }
             else
             {
-                int tempi = -1;
-                for (int i = 0; i < Common.g_NameList.Count; i++)
-                {
-                    string name = Common.IniReadValue("info", Common.g_NameList[i], filePath);
-                    if (!string.IsNullOrEmpty(name))
-                    {
-                        if (this.uCLogIn_T11.tbk_name.Text == name)
-                        {
-                            tempi = i;
-
-                        }
-                    }
-                }
+                int tempi = this.NameIsExits(this.uCLogIn_T11.tbk_name.Text);
                 if (tempi >= 0)
                 {
                     Common.IniWriteValue("info", Common.g_NameList[tempi], "", filePath);
