@@ -117,7 +117,7 @@ namespace BrateTro.PlatForm
             StringBuilder temp = new StringBuilder(500);
             if (File.Exists(path))
             {
-                int i = GetPrivateProfileString(Section, Key, "", temp, 500, path);
+                GetPrivateProfileString(Section, Key, "", temp, 500, path);
             }
             return temp.ToString();
         }
@@ -143,13 +143,9 @@ namespace BrateTro.PlatForm
 
         public static string EncodeBase64(string source)
         {
-            string result = string.Empty;
-            string result2 = string.Empty;
+            string result = EncodeBase64(Encoding.UTF8, source);
 
-            result = EncodeBase64(Encoding.UTF8, source);
-
-            result2 = result.Substring(1, result.Length - 1) + result.Substring(0, 1);
-            return result2;
+            return result.Substring(1, result.Length - 1) + result.Substring(0, 1);
         }
 
         //解码
@@ -170,12 +166,9 @@ namespace BrateTro.PlatForm
 
         public static string DecodeBase64(string result)
         {
-            string decode = string.Empty;
+            string decode = result.Substring(result.Length - 1, 1) + result.Substring(0, result.Length - 1);
 
-            decode = result.Substring(result.Length - 1, 1) + result.Substring(0, result.Length - 1);
-
-            decode = DecodeBase64(Encoding.UTF8, decode);
-            return decode;
+            return DecodeBase64(Encoding.UTF8, decode);
         }
         #endregion
 
@@ -189,14 +182,14 @@ namespace BrateTro.PlatForm
             }
         }
 
-        public static ProjectInfo loadproject(string path, int type, int sumtype)
+        public static ProjectInfo loadproject(string path, int type, int sub_id)
         {
             string Section = "main";
 
             ProjectInfo Project = new ProjectInfo();
-            Project.Project_Id = sumtype;
+            Project.Project_Id = sub_id;
 
-            Project.Project_Name = getNameById(sumtype);
+            Project.Project_Name = getNameById(sub_id);
 
             switch (type)
             {
@@ -206,8 +199,8 @@ namespace BrateTro.PlatForm
                     Project.Exe_Path = Section;
                     break;
                 case 2:
-                    Project.Version = Common.IniReadValue(sumtype.ToString(), "Version", path);
-                    Project.Exe_Name = Common.IniReadValue(sumtype.ToString(), "Exe_Name", path);
+                    Project.Version = Common.IniReadValue(sub_id.ToString(), "Version", path);
+                    Project.Exe_Name = Common.IniReadValue(sub_id.ToString(), "Exe_Name", path);
                     Project.Exe_Path = Project.Project_Name;
                     break;
             }
@@ -386,27 +379,22 @@ namespace BrateTro.PlatForm
 
         public static bool NeedUpdate(string webv, string localv)
         {
-            string e = string.Empty;
-            int p = 0;
-            int r = 0;
-            int s = 0;
-            int x = 0;
-            int y = 0;
-            int am = 0;
-            int an = 0;
-            int ao = 0;
+            int webMajor = 0;
+            int webMinor = 0;
+            int webBuild = 0;
+            int webRevision = 0;
+            int localMajor = 0;
+            int localMinor = 0;
+            int localBuild = 0;
+            int localRevision = 0;
 
             if (string.IsNullOrEmpty(webv) || string.IsNullOrEmpty(localv))
             {
                 return false;
             }
-            string webv_temp = webv;
-            webv_temp = webv_temp.Substring(1);
-            string[] webvs = webv_temp.Split(new char[] { '.' });
+            string[] webvs = webv.Substring(1).Split(new char[] { '.' });
 
-            string localv_temp = localv;
-            localv_temp = localv_temp.Substring(1);
-            string[] localvs = localv_temp.Split(new char[] { '.' });
+            string[] localvs = localv.Substring(1).Split(new char[] { '.' });
 
             if (webvs == null || localv == null || webvs.Length != 4 || localvs.Length != 4)
             {
@@ -415,40 +403,40 @@ namespace BrateTro.PlatForm
 
             try
             {
-                p = Convert.ToInt32(webvs[0]);
-                r = Convert.ToInt32(webvs[1]);
-                s = Convert.ToInt32(webvs[2]);
-                x = Convert.ToInt32(webvs[3]);
+                webMajor = Convert.ToInt32(webvs[0]);
+                webMinor = Convert.ToInt32(webvs[1]);
+                webBuild = Convert.ToInt32(webvs[2]);
+                webRevision = Convert.ToInt32(webvs[3]);
 
-                y = Convert.ToInt32(localvs[0]);
-                am = Convert.ToInt32(localvs[1]);
-                an = Convert.ToInt32(localvs[2]);
-                ao = Convert.ToInt32(localvs[3]);
+                localMajor = Convert.ToInt32(localvs[0]);
+                localMinor = Convert.ToInt32(localvs[1]);
+                localBuild = Convert.ToInt32(localvs[2]);
+                localRevision = Convert.ToInt32(localvs[3]);
 
             }
             catch
             {
                 return false;
             }
-            if (p > y)
+            if (webMajor > localMajor)
             {
                 return true;
             }
-            else if (p == y)
+            else if (webMajor == localMajor)
             {
-                if (r > am)
+                if (webMinor > localMinor)
                 {
                     return true;
                 }
-                else if (r == am)
+                else if (webMinor == localMinor)
                 {
-                    if (s > an)
+                    if (webBuild > localBuild)
                     {
                         return true;
                     }
-                    else if (s == an)
+                    else if (webBuild == localBuild)
                     {
-                        if (x > ao)
+                        if (webRevision > localRevision)
                         {
                             return true;
                         }
