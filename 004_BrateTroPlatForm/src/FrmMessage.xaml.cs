@@ -23,7 +23,7 @@ namespace BrateTro.PlatForm
         public FrmMessage()
         {
             InitializeComponent();
-            this.Loaded += (r, s) => { this.MouseDown += (x, y) => { if (y.LeftButton == System.Windows.Input.MouseButtonState.Pressed) { this.DragMove(); } }; };
+            this.Loaded += (sender, e) => { this.MouseDown += (o, args) => { if (args.LeftButton == System.Windows.Input.MouseButtonState.Pressed) { this.DragMove(); } }; };
             gridExit.AddHandler(Button.ClickEvent, new RoutedEventHandler(ButtonClicked));
         }
 

@@ -11,7 +11,7 @@ namespace BrateTro.PlatForm
         public FrmMessageDetail(string text)
         {
             InitializeComponent();
-            this.Loaded += (r, s) => { this.MouseDown += (x, y) => { if (y.LeftButton == System.Windows.Input.MouseButtonState.Pressed) { this.DragMove(); } }; };
+            this.Loaded += (sender, e) => { this.MouseDown += (o, args) => { if (args.LeftButton == System.Windows.Input.MouseButtonState.Pressed) { this.DragMove(); } }; };
             gridmsg.AddHandler(Button.ClickEvent, new RoutedEventHandler(ButtonClicked));
 
             this.uCEorroMsg1.txt_main.Text = text;

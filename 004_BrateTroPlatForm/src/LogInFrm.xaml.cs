@@ -40,7 +40,7 @@ namespace BrateTro.PlatForm
             gridRoot.AddHandler(Button.MouseDownEvent, new RoutedEventHandler(ImageMouseDown));
             gridRoot.AddHandler(Button.ClickEvent, new RoutedEventHandler(ButtonClicked));
             Type = 1;
-            this.Loaded += (r, s) => { this.MouseDown += (x, y) => { if (y.LeftButton == System.Windows.Input.MouseButtonState.Pressed) { this.DragMove(); } }; };
+            this.Loaded += (sender, e) => { this.MouseDown += (o, args) => { if (args.LeftButton == System.Windows.Input.MouseButtonState.Pressed) { this.DragMove(); } }; };
 
         }
 
@@ -163,8 +163,7 @@ namespace BrateTro.PlatForm
                     if (!string.IsNullOrEmpty(name))
                     {
                         Common.NameInfoList.Add(name);
-                        name = Common.IniReadValue("info", Common.g_PswlList[i], filePath);
-                        Common.PswInfoList.Add(name);
+                        Common.PswInfoList.Add(Common.IniReadValue("info", Common.g_PswlList[i], filePath));
                     }
                 }
                 //先获取名称和密码，再获取是否记住密码
@@ -194,15 +193,15 @@ namespace BrateTro.PlatForm
         /// <summary>
         /// 保存用户名，密码
         /// </summary>
-        /// <param name="m_Rember"></param>
-        private void saveNamePsw(bool m_Rember)
+        /// <param name="remember"></param>
+        private void saveNamePsw(bool remember)
         {
             string filePath = System.IO.Path.Combine(Common.basePath, "pswd.ini");
             if (!File.Exists(filePath))
             {
                 return;
             }
-            if (m_Rember)
+            if (remember)
             {
                 //save
                 if (Common.g_NameList == null || Common.g_NameList.Count == 0)
@@ -212,10 +211,10 @@ namespace BrateTro.PlatForm
 
                 try
                 {
-                    int tempi = this.NameIsExits(this.uCLogIn_T11.tbk_name.Text.Trim());
-                    if (tempi !=-1)
+                    int index = this.NameIsExits(this.uCLogIn_T11.tbk_name.Text.Trim());
+                    if (index !=-1)
                     {
-                        Common.IniWriteValue("info", Common.g_PswlList[tempi], Common.EncodeBase64( this.uCLogIn_T11.passwordBox1.Password.Trim()), filePath);
+                        Common.IniWriteValue("info", Common.g_PswlList[index], Common.EncodeBase64( this.uCLogIn_T11.passwordBox1.Password.Trim()), filePath);
                         Common.IniWriteValue("info", "namelast", this.uCLogIn_T11.tbk_name.Text.Trim(), filePath);
                         Common.IniWriteValue("info", "pswlast", Common.EncodeBase64(this.uCLogIn_T11.passwordBox1.Password.Trim()), filePath);
                     }
@@ -254,11 +253,11 @@ namespace BrateTro.PlatForm
             }
             else
             {
-                int tempi = this.NameIsExits(this.uCLogIn_T11.tbk_name.Text);
-                if (tempi >= 0)
+                int index = this.NameIsExits(this.uCLogIn_T11.tbk_name.Text);
+                if (index >= 0)
                 {
-                    Common.IniWriteValue("info", Common.g_NameList[tempi], "", filePath);
-                    Common.IniWriteValue("info", Common.g_PswlList[tempi],"" , filePath);
+                    Common.IniWriteValue("info", Common.g_NameList[index], "", filePath);
+                    Common.IniWriteValue("info", Common.g_PswlList[index],"" , filePath);
                     Common.IniWriteValue("info", "namelast", "", filePath);
 
                     Common.IniWriteValue("info", "pswlast", "", filePath);
@@ -269,24 +268,24 @@ namespace BrateTro.PlatForm
         /// <summary>
         /// 判断名称是否在文件中，返回其位置
         /// </summary>
-        /// <param name="tempstr"></param>
+        /// <param name="name"></param>
         /// <returns></returns>
-        private int NameIsExits(string tempstr)
+        private int NameIsExits(string name)
         {
             string filePath = System.IO.Path.Combine(Common.basePath, "pswd.ini");
 
 
-            int isfag = -1;
+            int index = -1;
 
             for (int i = 0; i < Common.g_NameList.Count; i++)
             {
-                if (tempstr == Common.IniReadValue("info", Common.g_NameList[i], filePath))
+                if (name == Common.IniReadValue("info", Common.g_NameList[i], filePath))
                 {
-                    isfag = i;
+                    index = i;
                     break;
                 }
             }
-            return isfag;
+            return index;
         }
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)

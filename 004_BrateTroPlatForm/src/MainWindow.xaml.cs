@@ -14,7 +14,7 @@ namespace BrateTro.PlatForm
             InitializeComponent();
             gridRoot.AddHandler(Image.MouseDownEvent, new RoutedEventHandler(ImageMouseDown));
             this.uCTop1.clickLable += new ClickMyLable(UCTop1_clickLable);
-            this.Loaded += (r, s) => { this.MouseDown += (x, y) => { if (y.LeftButton == System.Windows.Input.MouseButtonState.Pressed) { this.DragMove(); } }; };
+            this.Loaded += (sender, e) => { this.MouseDown += (o, args) => { if (args.LeftButton == System.Windows.Input.MouseButtonState.Pressed) { this.DragMove(); } }; };
 
             loadProjects();
             BannerInfo banner = DataTransform.loadBannerList(Service.Service.GetBannerList());
