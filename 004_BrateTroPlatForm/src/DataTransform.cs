@@ -79,10 +79,10 @@ namespace BrateTro.PlatForm
             try
             {
                 JavaScriptSerializer jc = new JavaScriptSerializer();
-                BannerDetailInfo baner = jc.Deserialize<BannerDetailInfo>(str);
-                if (baner != null && baner.Data != null && baner.Data.Data != null)
+                BannerDetailInfo banner = jc.Deserialize<BannerDetailInfo>(str);
+                if (banner != null && banner.Data != null && banner.Data.Data != null)
                 {
-                    detail  = baner.Data.Data;
+                    detail  = banner.Data.Data;
                 }
             }
             catch(Exception ex)
@@ -146,10 +146,10 @@ namespace BrateTro.PlatForm
             try
             {
                 JavaScriptSerializer jc = new JavaScriptSerializer();
-                probleminfo m_SupperInfo = jc.Deserialize<probleminfo>(jsonstr);
-                if (m_SupperInfo != null && m_SupperInfo.Data != null && m_SupperInfo.Data.Data != null)
+                probleminfo m_ProblemInfo = jc.Deserialize<probleminfo>(jsonstr);
+                if (m_ProblemInfo != null && m_ProblemInfo.Data != null && m_ProblemInfo.Data.Data != null)
                 {
-                    m_ProblemList = m_SupperInfo.Data.Data;
+                    m_ProblemList = m_ProblemInfo.Data.Data;
                 }
             }
             catch (Exception ex)

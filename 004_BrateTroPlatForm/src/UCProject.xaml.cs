@@ -69,7 +69,7 @@ namespace BrateTro.PlatForm
         public double left_add = 20;
         public double top_add = 20;
         private string m_save_url = string.Empty;
-        private string m_unzipstring = string.Empty;
+        private string m_unzip_path = string.Empty;
 
         public  UCProjectItem()
         {
@@ -269,7 +269,7 @@ namespace BrateTro.PlatForm
         private void download(int type)
         {
             Common.Project = Common.loadproject(System.AppDomain.CurrentDomain.BaseDirectory + "\\project.ini", Common.g_Org_Client.Type, Common.g_Org_Client.Sub_Num);
-            string pathtemp = string.Empty;
+            string unzippath = string.Empty;
             string localpath = string.Empty;
             string ossdownload = string.Empty;
             if (Common.g_Org_Client != null)
@@ -278,25 +278,25 @@ namespace BrateTro.PlatForm
                 {
                     Common.g_download_statuse = 1;
                     ossdownload = Common.g_Oss_PreFix + Common.g_Org_Client.File_Url + Common.g_Org_Client.File_Name;
-                    pathtemp = System.AppDomain.CurrentDomain.BaseDirectory + "\\"+Common.Project.Exe_Path+"\\";
+                    unzippath = System.AppDomain.CurrentDomain.BaseDirectory + "\\"+Common.Project.Exe_Path+"\\";
                     if (!System.IO.Directory.Exists(localpath))
                     {
-                        System.IO.Directory.CreateDirectory(pathtemp);
+                        System.IO.Directory.CreateDirectory(unzippath);
                     }
-                    localpath = pathtemp + Common.g_Org_Client.File_Name;
+                    localpath = unzippath + Common.g_Org_Client.File_Name;
                 }
                 else if(type==2)
                 {
                     Common.g_download_statuse = 2;
                     ossdownload = Common.g_Oss_PreFix + Common.g_Org_Client.Upgrade_File_Url + Common.g_Org_Client.Upgrade_File_Name;
-                    pathtemp = System.AppDomain.CurrentDomain.BaseDirectory + "\\" + Common.Project.Exe_Path + "\\updatefile\\";
-                    if (!System.IO.Directory.Exists(pathtemp))
+                    unzippath = System.AppDomain.CurrentDomain.BaseDirectory + "\\" + Common.Project.Exe_Path + "\\updatefile\\";
+                    if (!System.IO.Directory.Exists(unzippath))
                     {
-                        System.IO.Directory.CreateDirectory(pathtemp);
+                        System.IO.Directory.CreateDirectory(unzippath);
                     }
-                    localpath = pathtemp + Common.g_Org_Client.Upgrade_File_Name;
+                    localpath = unzippath + Common.g_Org_Client.Upgrade_File_Name;
                 }
-                DownloadHttpFile(ossdownload, localpath, pathtemp);
+                DownloadHttpFile(ossdownload, localpath, unzippath);
             }
            
            
@@ -307,16 +307,15 @@ namespace BrateTro.PlatForm
         /// </summary>
         /// <param name="http_url">下载路径</param>
         /// <param name="save_url">文件地址</param>
-        /// <param name="upstring">解压目录</param>  
-        public void DownloadHttpFile(string http_url, string save_url, string upstring)
+        /// <param name="unzip_path">解压目录</param>  
+        public void DownloadHttpFile(string http_url, string save_url, string unzip_path)
         {
             m_save_url = save_url;
-            m_unzipstring = upstring;
+            m_unzip_path = unzip_path;
             try
             {
-                WebResponse response = null;
                 WebRequest request = WebRequest.Create(http_url);
-                response = request.GetResponse();
+                WebResponse response = request.GetResponse();
                 if (response == null)
                     return;
                 pbDown.Maximum = response.ContentLength;
@@ -371,7 +370,7 @@ namespace BrateTro.PlatForm
                 Uri uri = new Uri(http_file_url);
                 WebRequest webReq = WebRequest.Create(uri);
                 response = webReq.GetResponse();
-                result = response == null ? false : true;
+                result = response != null;
             }
             catch (Exception)
             {
@@ -424,37 +423,37 @@ namespace BrateTro.PlatForm
                     if (File.Exists(m_save_url))
                     {
                         System.Threading.Thread.Sleep(1000);
-                        Common.UnZip(m_save_url, m_unzipstring);
+                        Common.UnZip(m_save_url, m_unzip_path);
                     }
-                    string pathtemp = System.AppDomain.CurrentDomain.BaseDirectory + "\\project.ini";
-                    string exeName = string.Empty;
+                    string inipath = System.AppDomain.CurrentDomain.BaseDirectory + "\\project.ini";
+                    string section = string.Empty;
                     if(Common.Project.Exe_Path == "main")//主程序的情况下
                     {
-                        exeName = Common.Project.Exe_Path;
+                        section = Common.Project.Exe_Path;
                     }
                     else//子课程的情况下
                     {
-                        exeName = Common.Project.Project_Id.ToString();
+                        section = Common.Project.Project_Id.ToString();
                     }
-                    Common.IniWriteValue(exeName, "Version", Common.g_Org_Client.Version, pathtemp);
+                    Common.IniWriteValue(section, "Version", Common.g_Org_Client.Version, inipath);
                     System.IO.File.Delete(m_save_url);
-                    System.IO.File.Delete(m_unzipstring + "\\img.zip");
-                    if(File.Exists(m_unzipstring + "\\package.zip"))
+                    System.IO.File.Delete(m_unzip_path + "\\img.zip");
+                    if(File.Exists(m_unzip_path + "\\package.zip"))
                     {
-                        System.IO.File.Delete(m_unzipstring + "\\package.zip");
-                        if (File.Exists(m_unzipstring + "\\package\\res.zip"))
+                        System.IO.File.Delete(m_unzip_path + "\\package.zip");
+                        if (File.Exists(m_unzip_path + "\\package\\res.zip"))
                         {
-                            System.IO.File.Delete(m_unzipstring + "\\package\\res.zip");
+                            System.IO.File.Delete(m_unzip_path + "\\package\\res.zip");
                         }
-                        if(File.Exists(m_unzipstring + "\\package\\res\\guide.zip"))
+                        if(File.Exists(m_unzip_path + "\\package\\res\\guide.zip"))
                         {
-                            System.IO.File.Delete(m_unzipstring + "\\package\\res\\guide.zip");
+                            System.IO.File.Delete(m_unzip_path + "\\package\\res\\guide.zip");
                         }
                         for (int i = 1; i < 17; i++)
                         {
-                            if (File.Exists(m_unzipstring + "\\package\\res\\les" + i.ToString() + ".zip"))
+                            if (File.Exists(m_unzip_path + "\\package\\res\\les" + i.ToString() + ".zip"))
                             {
-                                System.IO.File.Delete(m_unzipstring + "\\package\\res\\les" + i.ToString() + ".zip");
+                                System.IO.File.Delete(m_unzip_path + "\\package\\res\\les" + i.ToString() + ".zip");
                             }
                         }
                     }
@@ -477,19 +476,19 @@ namespace BrateTro.PlatForm
                     if (File.Exists(m_save_url))
                     {
                         System.Threading.Thread.Sleep(1000);
-                        Common.UnZip(m_save_url, m_unzipstring);
+                        Common.UnZip(m_save_url, m_unzip_path);
                         System.IO.File.Delete(m_save_url);
-                       updateNewFile(m_unzipstring,System.AppDomain.CurrentDomain.BaseDirectory + "\\" + Common.Project.Exe_Path + "\\");
-                        DeleteFolder(m_unzipstring);
+                       updateNewFile(m_unzip_path,System.AppDomain.CurrentDomain.BaseDirectory + "\\" + Common.Project.Exe_Path + "\\");
+                        DeleteFolder(m_unzip_path);
                     }
-                    string pathtemp = System.AppDomain.CurrentDomain.BaseDirectory + "\\project.ini";
+                    string inipath = System.AppDomain.CurrentDomain.BaseDirectory + "\\project.ini";
                     if(Common.Project.Exe_Path != "main")//子课程的情况下
                     {
-                        Common.IniWriteValue(Common.Project.Project_Id.ToString(), "Version", Common.g_Org_Client.Version, pathtemp);
+                        Common.IniWriteValue(Common.Project.Project_Id.ToString(), "Version", Common.g_Org_Client.Version, inipath);
                     }
                     else
                     {
-                        Common.IniWriteValue("main", "Version", Common.g_Org_Client.Version, pathtemp);
+                        Common.IniWriteValue("main", "Version", Common.g_Org_Client.Version, inipath);
                     }
                     this.pbDown.Visibility = Visibility.Hidden;
                     this.lb_downcourse.Visibility = Visibility.Hidden;
@@ -507,46 +506,46 @@ namespace BrateTro.PlatForm
 
         }
 
-        public void updateNewFile(string dir1, string dir2)
+        public void updateNewFile(string fromDir, string toDir)
         {
-            DirectoryInfo dirInfo = new DirectoryInfo(dir1);
-            this.checkFile(dir1,dir2);
+            DirectoryInfo dirInfo = new DirectoryInfo(fromDir);
+            this.checkFile(fromDir,toDir);
             foreach (DirectoryInfo dirSub in dirInfo.GetDirectories())
             {
-                if(!System.IO.Directory.Exists(dir2 + "\\" + dirSub.Name))
+                if(!System.IO.Directory.Exists(toDir + "\\" + dirSub.Name))
                 {
-                    System.IO.Directory.CreateDirectory(dir2 + "\\" + dirSub.Name);
+                    System.IO.Directory.CreateDirectory(toDir + "\\" + dirSub.Name);
                 }
-                this.checkFile(dir1 + "\\" + dirSub.Name, dir2 + "\\" + dirSub.Name);
-                DirectoryInfo dirInfosub = new DirectoryInfo(dir1 + "\\" + dirSub.Name);
+                this.checkFile(fromDir + "\\" + dirSub.Name, toDir + "\\" + dirSub.Name);
+                DirectoryInfo dirInfosub = new DirectoryInfo(fromDir + "\\" + dirSub.Name);
                 foreach(DirectoryInfo dirSub1 in dirInfosub.GetDirectories())
                 {
-                    if (!System.IO.Directory.Exists(dir2 + "\\" + dirSub.Name + "\\" + dirSub1.Name))
+                    if (!System.IO.Directory.Exists(toDir + "\\" + dirSub.Name + "\\" + dirSub1.Name))
                     {
-                        System.IO.Directory.CreateDirectory(dir2 + "\\" + dirSub.Name + "\\" + dirSub1.Name);
+                        System.IO.Directory.CreateDirectory(toDir + "\\" + dirSub.Name + "\\" + dirSub1.Name);
                     }
-                    this.checkFile(dir1 + "\\" + dirSub.Name + "\\" + dirSub1.Name, dir2 + "\\" + dirSub.Name + "\\" + dirSub1.Name);
+                    this.checkFile(fromDir + "\\" + dirSub.Name + "\\" + dirSub1.Name, toDir + "\\" + dirSub.Name + "\\" + dirSub1.Name);
                 }
             }
         }
 
-        public  void checkFile(string dir1,string dir2)
+        public  void checkFile(string fromDir,string toDir)
         {
-            DirectoryInfo dirInfo = new DirectoryInfo(dir1);
+            DirectoryInfo dirInfo = new DirectoryInfo(fromDir);
             foreach (FileInfo fileInfo in dirInfo.GetFiles())
             {
-                if(!System.IO.File.Exists(dir2 + "\\" + fileInfo.Name))
+                if(!System.IO.File.Exists(toDir + "\\" + fileInfo.Name))
                 {
-                    System.IO.File.Move(dir1 + "\\" + fileInfo.Name, dir2 + "\\" + fileInfo.Name);
+                    System.IO.File.Move(fromDir + "\\" + fileInfo.Name, toDir + "\\" + fileInfo.Name);
                 }
                 else
                 {
-                    string md5first = getMD5ByHashAlgorithm(dir1 + "\\" + fileInfo.Name);
-                    string md5second = getMD5ByHashAlgorithm(dir2 + "\\" + fileInfo.Name);
+                    string md5first = getMD5ByHashAlgorithm(fromDir + "\\" + fileInfo.Name);
+                    string md5second = getMD5ByHashAlgorithm(toDir + "\\" + fileInfo.Name);
                     if(md5first != md5second)
                     {
-                        System.IO.File.Delete(dir2 + "\\" + fileInfo.Name); 
-                        System.IO.File.Move(dir1 + "\\" + fileInfo.Name, dir2 + "\\" + fileInfo.Name);
+                        System.IO.File.Delete(toDir + "\\" + fileInfo.Name); 
+                        System.IO.File.Move(fromDir + "\\" + fileInfo.Name, toDir + "\\" + fileInfo.Name);
                     }
                 }
             }
