@@ -52,7 +52,7 @@ namespace InstallComponent
             {
                 // GetValue returns null when the Path value is absent, and ToString would then
                 // throw inside the uninstall event.
-                String vbsName = key.GetValue("Path").ToString();
+                String installPath = key.GetValue("Path").ToString();
                 // Only a Yes answer deletes anything; No leaves every downloaded resource and
                 // leftover file in place.
                 if (MessageBox.Show("您是否删除学习云下载的资源？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -61,8 +61,8 @@ namespace InstallComponent
                     {
                         if(!string.IsNullOrEmpty(dirList[i]))
                         {
-                            if (System.IO.Directory.Exists(vbsName + @"\" + dirList[i]))
-                                DeleteFolder(vbsName + @"\" + dirList[i]);
+                            if (System.IO.Directory.Exists(installPath + @"\" + dirList[i]))
+                                DeleteFolder(installPath + @"\" + dirList[i]);
                         }
                     }
                     for (int j = 0; j < fileList.Count(); j++)
@@ -71,11 +71,11 @@ namespace InstallComponent
                         {
                             // As in DeleteFolder, each delete is in its own try, so a locked file
                             // does not stop the remaining items or the second pass.
-                            if (System.IO.File.Exists(vbsName + @"\" + fileList[j]))
+                            if (System.IO.File.Exists(installPath + @"\" + fileList[j]))
                             {
                                 try
                                 {
-                                    System.IO.File.Delete(vbsName + @"\" + fileList[j]);
+                                    System.IO.File.Delete(installPath + @"\" + fileList[j]);
                                 }
                                 catch
                                 {
@@ -86,24 +86,24 @@ namespace InstallComponent
                     // The same folder and file names are cleaned a second time under the 学习云
                     // subfolder, so items are removed whether they sit at the top of the install
                     // folder or one level down.
-                    vbsName = vbsName + @"\学习云";
+                    installPath = installPath + @"\学习云";
                     for (int i = 0; i < dirList.Count(); i++)
                     {
                         if (!string.IsNullOrEmpty(dirList[i]))
                         {
-                            if (System.IO.Directory.Exists(vbsName + @"\" + dirList[i]))
-                                DeleteFolder(vbsName + @"\" + dirList[i]);
+                            if (System.IO.Directory.Exists(installPath + @"\" + dirList[i]))
+                                DeleteFolder(installPath + @"\" + dirList[i]);
                         }
                     }
                     for (int j = 0; j < fileList.Count(); j++)
                     {
                         if (!string.IsNullOrEmpty(fileList[j]))
                         {
-                            if (System.IO.File.Exists(vbsName + @"\" + fileList[j]))
+                            if (System.IO.File.Exists(installPath + @"\" + fileList[j]))
                             {
                                 try
                                 {
-                                    System.IO.File.Delete(vbsName + @"\" + fileList[j]);
+                                    System.IO.File.Delete(installPath + @"\" + fileList[j]);
                                 }
                                 catch
                                 {
