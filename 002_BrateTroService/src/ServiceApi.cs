@@ -135,7 +135,7 @@ namespace BrateTro.Service
                 var array = str.Split(',');
                 if (array.Count() >= 3)
                 {
-                    string str2 = array[2].Split(':')[1].ToString();
+                    string str2 = array[2].Split(':')[1];
                     str2 = str2.Replace("{", "");
                     str2 = str2.Replace("\"", "");
                     str2 = str2.Replace("}", "");
@@ -152,7 +152,7 @@ namespace BrateTro.Service
                 var array = str.Split(',');
                 if (array.Count() >= 2)
                 {
-                    string str2 = array[1].Split(':')[1].ToString();
+                    string str2 = array[1].Split(':')[1];
                     str2 = str2.Replace("{", "");
                     str2 = str2.Replace("\"", "");
                     str2 = str2.Replace("}", "");
@@ -170,12 +170,11 @@ namespace BrateTro.Service
             int len = srcText.Length / 6;
             for (int i = 0; i <= len - 1; i++)
             {
-                string str = "";
-                str = src.Substring(0, 6).Substring(2);
+                string str = src.Substring(0, 6).Substring(2);
                 src = src.Substring(6);
                 byte[] bytes = new byte[2];
-                bytes[1] = byte.Parse(int.Parse(str.Substring(0, 2), System.Globalization.NumberStyles.HexNumber).ToString());
-                bytes[0] = byte.Parse(int.Parse(str.Substring(2, 2), System.Globalization.NumberStyles.HexNumber).ToString());
+                bytes[1] = byte.Parse(str.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+                bytes[0] = byte.Parse(str.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
                 dst += Encoding.Unicode.GetString(bytes);
             }
             return dst;
@@ -187,9 +186,8 @@ namespace BrateTro.Service
         /// <returns>转换后的字符串</returns>
         public static string uncode(string str)
         {
-            string outStr = "";
             Regex reg = new Regex(@"(?i)\\u([0-9a-f]{4})");//匹配Unicode编码的正则表达式
-            outStr = reg.Replace(str, delegate (Match m1)
+            string outStr = reg.Replace(str, delegate (Match m1)
             {
                 return ((char)Convert.ToInt32(m1.Groups[1].Value, 16)).ToString();//将十六进制编码转换为对应的字符串
             });
