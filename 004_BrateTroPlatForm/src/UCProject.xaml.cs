@@ -425,17 +425,7 @@ namespace BrateTro.PlatForm
                         System.Threading.Thread.Sleep(1000);
                         Common.UnZip(m_save_url, m_unzip_path);
                     }
-                    string inipath = System.AppDomain.CurrentDomain.BaseDirectory + "\\project.ini";
-                    string section = string.Empty;
-                    if(Common.Project.Exe_Path == "main")//主程序的情况下
-                    {
-                        section = Common.Project.Exe_Path;
-                    }
-                    else//子课程的情况下
-                    {
-                        section = Common.Project.Project_Id.ToString();
-                    }
-                    Common.IniWriteValue(section, "Version", Common.g_Org_Client.Version, inipath);
+                    writeVersion();
                     System.IO.File.Delete(m_save_url);
                     System.IO.File.Delete(m_unzip_path + "\\img.zip");
                     if(File.Exists(m_unzip_path + "\\package.zip"))
@@ -481,15 +471,7 @@ namespace BrateTro.PlatForm
                        updateNewFile(m_unzip_path,System.AppDomain.CurrentDomain.BaseDirectory + "\\" + Common.Project.Exe_Path + "\\");
                         DeleteFolder(m_unzip_path);
                     }
-                    string inipath = System.AppDomain.CurrentDomain.BaseDirectory + "\\project.ini";
-                    if(Common.Project.Exe_Path != "main")//子课程的情况下
-                    {
-                        Common.IniWriteValue(Common.Project.Project_Id.ToString(), "Version", Common.g_Org_Client.Version, inipath);
-                    }
-                    else
-                    {
-                        Common.IniWriteValue("main", "Version", Common.g_Org_Client.Version, inipath);
-                    }
+                    writeVersion();
                     this.pbDown.Visibility = Visibility.Hidden;
                     this.lb_downcourse.Visibility = Visibility.Hidden;
                     this.btn_start.Visibility = Visibility.Visible;
@@ -504,6 +486,24 @@ namespace BrateTro.PlatForm
                 Common.g_download_statuse = 0;
             }
 
+        }
+
+        /// <summary>
+        /// 写入下载课程的版本号：主程序写入main段，子课程写入其Project_Id段，与loadproject读取的段一致
+        /// </summary>
+        private void writeVersion()
+        {
+            string inipath = System.AppDomain.CurrentDomain.BaseDirectory + "\\project.ini";
+            string section = string.Empty;
+            if(Common.Project.Exe_Path == "main")//主程序的情况下
+            {
+                section = Common.Project.Exe_Path;
+            }
+            else//子课程的情况下
+            {
+                section = Common.Project.Project_Id.ToString();
+            }
+            Common.IniWriteValue(section, "Version", Common.g_Org_Client.Version, inipath);
         }
 
         public void updateNewFile(string fromDir, string toDir)
